@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the menu screens.
+/// </summary>
+public class BaseUIManger : MonoBehaviour
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CommonTools
+{
+	public static string GetDeviceUID ()
+	{
+		return SystemInfo.deviceUniqueIdentifier;
+	}
+}
