@@ -104,7 +104,7 @@ public static class Host
             s.Append("board (level, . empty, ## locked; @ world position):\n");
             for (int r = 0; r < 5; r++)
             {
-                s.Append("  row ").Append(r).Append(r % 2 == 1 ? "    " : "").Append(":");
+                s.Append("  row ").Append(r).Append(':').Append(r % 2 == 1 ? "        " : "");
                 for (int c = 0; c < 5; c++)
                 {
                     var cell = GameClass.Game_Class_GameMainTitle[r, c];

@@ -175,7 +175,7 @@ public static class Scenes
         ui.TopScore = Label("TopScore", c);
         ui.TopScoreUp = Label("TopScoreUp", c);
         var pause = Press("PauseButton", c, "pause").gameObject;
-        ui.HelpHide = new[] { pause, ui.TopScore.gameObject, Panel("ShopButton", c, false) };
+        ui.HelpHide = new[] { pause, ui.TopScore.gameObject, Panel("CoinBar", c, false) };
         ui.GetPointUI = Panel("GetPointUI", c);
         ui.GetPointUI.AddComponent<GetPointUI>();
         ui.StopGameUI = Panel("StopGameUI", c);
@@ -191,7 +191,7 @@ public static class Scenes
         over.GetPlayMount = Label("ResultPlayCount", o);
         ui.LookShiPingGPoint = Panel("LookShiPingGPoint", c);
         ui.TipSwap = Panel("TipSwap", c, false);
-        ui.LinkCombo = Panel("LinkCombo", c);
+        ui.LinkCombo = WithAnimator(Obj("LinkCombo", c));
         ui.TwoGameObject = new[] { Panel("TwoGameObject0", c, false), Panel("TwoGameObject1", c, false) };
         ui.ThreeHelpImage = new GameObject[3];
         ui.ThreeSmallImage = new GameObject[3];
