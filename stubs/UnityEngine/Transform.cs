@@ -11,7 +11,7 @@ namespace UnityEngine
         [NonSerialized] Transform m_parent;
         [NonSerialized] internal List<Transform> children = new List<Transform>();
 
-        public Transform parent { get { return m_parent; } set { SetParent(value); } }
+        public Transform parent { get { return m_parent; } }
         public Transform root { get { return m_parent == null ? this : m_parent.root; } }
 
         public Vector3 position
