@@ -26,10 +26,10 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
 
-        public static Object Instantiate(Object original) { return Clone(original, null, Quaternion.identity, false); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, position, rotation, true); }
+        public static Object Instantiate(Object original) { return Clone(original, null, Quaternion.identity); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, position, rotation); }
 
-        static Object Clone(Object original, Vector3? position, Quaternion rotation, bool place)
+        static Object Clone(Object original, Vector3? position, Quaternion rotation)
         {
             var src = original as GameObject;
             if (src == null) throw new ArgumentException("Instantiate: only GameObjects are copied here");
@@ -40,7 +40,7 @@ namespace UnityEngine
             copy.name = src.name + "(Clone)";
             foreach (var pair in map)
                 if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
-            if (place) { copy.transform.position = position.Value; copy.transform.rotation = rotation; }
+            if (position.HasValue) { copy.transform.position = position.Value; copy.transform.rotation = rotation; }
             Engine.AwakeTree(copy);
             return copy;
         }
