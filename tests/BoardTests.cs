@@ -14,7 +14,8 @@ public class BoardTests
     [Fact]
     public void FirstRunStartsTheTutorialOnAnEmptyHexagon()
     {
-        Play.Board();
+        string screen = Play.Board();
+        Assert.Contains("row 2:  . @(-2.68,1.00)  . @(-1.34,1.00)  . @(0.00,1.00)  . @(1.34,1.00)  . @(2.68,1.00)", screen);
         Assert.True(GameClass.Game_Class_HelpMoShi);
         Assert.Equal(1, PlayerPrefs.GetInt("3HelpMoShi"));
         Assert.Equal(Empty, Enumerable.Range(0, 5).Select(Play.Row).ToArray());
@@ -26,7 +27,8 @@ public class BoardTests
     [Fact]
     public void ASavedBoardAndPieceComeBackAndACleanedSaveStartsFresh()
     {
-        Play.Board(new[] { "#0..#", "...1#", "..2..", "....#", "#..3#" }, 4, 5);
+        string screen = Play.Board(new[] { "#0..#", "...1#", "..2..", "....#", "#..3#" }, 4, 5);
+        Assert.Contains("row 2:  . @(-2.68,1.00)  . @(-1.34,1.00)  2 @(0.00,1.00)", screen);
         Assert.Equal("#0..#", Play.Row(0));
         Assert.Equal("#..3#", Play.Row(4));
         Assert.Equal(new[] { 4, 5 }, Piece);

@@ -26,9 +26,9 @@ static class Play
 
     /// <summary>
     /// The menu, then "peas" on a saved board (rows of '#' locked, '.' empty, digit level) with the
-    /// given saved piece; no rows means the first run with its tutorial.
+    /// given saved piece; no rows means the first run with its tutorial. Returns the screen printed on entering.
     /// </summary>
-    public static void Board(string[] rows = null, params int[] piece)
+    public static string Board(string[] rows = null, params int[] piece)
     {
         Start();
         Do("wait 1.1");
@@ -42,8 +42,9 @@ static class Play
             PlayerPrefs.SetInt("DatePeasMoveTotal", piece.Length);
             for (int i = 0; i < piece.Length; i++) PlayerPrefs.SetInt("DatePeasMove" + i, piece[i]);
         }
-        Do("call LoadUI.EnterGame");
+        string screen = Do("call LoadUI.EnterGame");
         Do("wait 0.1");
+        return screen;
     }
 
     public static PeasTitle Cell(int r, int c) { return GameClass.Game_Class_GameMainTitle[r, c].GetComponent<PeasTitle>(); }
