@@ -122,6 +122,9 @@ public class GameMainPlay1 : MonoBehaviour
 					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 					Boxattribute.transform.SetParent (this.transform);
 					Boxattribute.transform.localPosition = v1;
+					// Update places a cell only once heng or shu differ from 0, so row 0, column 0 is
+					// placed here.
+					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 					GameClass.Game_Class_GameMainTitle [i, j] = Boxattribute;
 				}
 			}
@@ -407,6 +410,7 @@ public class GameMainPlay1 : MonoBehaviour
 		Boxattribute.GetComponent<PeasTitle> ().Peas_Title_BoxType = -1;
 		Boxattribute.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 		Boxattribute.transform.SetParent (this.transform);
+		Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 		GameClass.Game_Class_GameMainTitle [Shu, Heng] = Boxattribute;
 	}
 
@@ -654,9 +658,8 @@ public class GameMainPlay1 : MonoBehaviour
 
 
 			LinkJiMount++;
-			// Level 7 clears here only after a hand-over. Without one, the first piece can pass 7
-			// and still merge.
-			if (GameClass.Game_Class_StopTwoXiaoChu && TwoPeas [One [0]].GetComponent<PeasTitle> ().Peas_Title_BoxType >= 7) {   
+			// Level 7 clears here, with or without a hand-over; the other piece is its neighbour.
+			if (TwoPeas [One [0]].GetComponent<PeasTitle> ().Peas_Title_BoxType >= 7) {   
 				TomoveTodelete (TwoPeas [One [0]].transform);
 				yield return new WaitForSeconds (GameClass.Game_Class_LinkTimeMount * GameClass.Game_Class_PeasMoveTime + 0.05f);
 				TwoPeas [One [0]].transform.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
@@ -1166,8 +1169,8 @@ public class GameMainPlay1 : MonoBehaviour
 					Boxattribute.GetComponent<PeasTitle> ().heng = j;
 					Boxattribute.GetComponent<PeasTitle> ().shu = i;
 					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
-					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 					Boxattribute.transform.SetParent (this.transform);
+					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 					GameClass.Game_Class_GameMainTitle [i, j] = Boxattribute;
 				} else if (GameLevel.GameMainTitleLevelBoth [i, j] >= 1) { 
 					Boxattribute = Instantiate (GameBox [0]) as GameObject;
@@ -1176,8 +1179,8 @@ public class GameMainPlay1 : MonoBehaviour
 					Boxattribute.GetComponent<PeasTitle> ().heng = j;
 					Boxattribute.GetComponent<PeasTitle> ().shu = i;
 					Boxattribute.GetComponent<PeasTitle> ().Peas_Title_BoxType = -1;
-					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 					Boxattribute.transform.SetParent (this.transform);
+					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 					GameClass.Game_Class_GameMainTitle [i, j] = Boxattribute;
 				}
 			}

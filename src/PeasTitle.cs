@@ -304,7 +304,7 @@ public class PeasTitle : MonoBehaviour
             // 增加得分值
             if (!PlayerPrefs.HasKey("CurentScore"))
             {
-                PlayerPrefs.SetInt("CurentScore", 0);
+                PlayerPrefs.SetInt("CurentScore", Peas_Title_BoxType);
             }
             else
             {
@@ -378,7 +378,7 @@ public class PeasTitle : MonoBehaviour
         // 增加得分值
         if (!PlayerPrefs.HasKey("CurentScore"))
         {
-            PlayerPrefs.SetInt("CurentScore", 0);
+            PlayerPrefs.SetInt("CurentScore", Peas_Title_BoxType + 1);
         }
         else
         {

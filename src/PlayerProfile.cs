@@ -205,8 +205,8 @@ public class PlayerProfile
         {
             string encryptValue = UnityEngine.PlayerPrefs.GetString(encryptKey);
             string[] splitArr = SplitDecryptKeyAndValue(encryptValue);
-            // Only an entry that splits into exactly two parts is read, so a key or value
-            // containing '@' (for example an account "a@b") comes back as an empty string.
+            // The entry splits at its first '@' only, so a value containing '@' (for example an
+            // account "a@b") comes back whole.
             if (splitArr !=null && splitArr.Length == 2)
             {
                 // The decrypted entry must carry its own plain key, so an entry copied under
@@ -235,7 +235,7 @@ public class PlayerProfile
         if (!String.IsNullOrEmpty(encryptString))
         {
             string combineStr = GOLib.Tool.SecurityTool.DecryptString(encryptString);
-            return combineStr.Split('@');
+            return combineStr.Split(new char[] { '@' }, 2);
         }
         return null;
     }

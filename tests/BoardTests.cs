@@ -22,6 +22,14 @@ public class BoardTests
         Assert.Equal(19, Enumerable.Range(0, 25).Count(i => !Play.Cell(i / 5, i % 5).Suo && Play.Cell(i / 5, i % 5).GetComponent<SpriteRenderer>().enabled));
         Assert.Equal(new[] { 0 }, Piece);
         Assert.Equal(1, PlayerPrefs.GetInt("DatePeasMoveTotal"));
+        AssertCornerSitsOnTheGrid();
+    }
+
+    /// <summary>The locked cell at row 0, column 0 sits one step left of its neighbour.</summary>
+    static void AssertCornerSitsOnTheGrid()
+    {
+        Assert.Equal(Play.Cell(0, 1).transform.position.x - 1.34f, Play.Cell(0, 0).transform.position.x, 2);
+        Assert.Equal(Play.Cell(0, 1).transform.position.y, Play.Cell(0, 0).transform.position.y, 2);
     }
 
     [Fact]
@@ -33,6 +41,7 @@ public class BoardTests
         Assert.Equal("#..3#", Play.Row(4));
         Assert.Equal(new[] { 4, 5 }, Piece);
         Assert.True(Mouse.RotationGa.activeSelf);
+        AssertCornerSitsOnTheGrid();
         PlayerPrefs.SetInt("BaoCunJiLu", 0);
         Play.Do("scene peas");
         Assert.Equal(Empty, Enumerable.Range(0, 5).Select(Play.Row).ToArray());
@@ -165,6 +174,12 @@ public class BoardTests
         Assert.Equal("....#", Play.Row(1));
         Assert.Equal("....#", Play.Row(3));
         Assert.False(GameClass.Game_Class_StopTwoXiaoChu);
+
+        // The lower tile rises to 7 on its own chain: it clears itself and its neighbours, the other tile too.
+        Play.Board(new[] { "#...#", ".6..#", ".....", ".6..#", "#...#" }, 6, 7);
+        Play.Drop(2, 2, true);
+        Play.Do("wait 3");
+        Assert.Equal(new[] { "#...#", "....#", ".....", "....#" }, Enumerable.Range(0, 4).Select(Play.Row).ToArray());
     }
 
     [Fact]

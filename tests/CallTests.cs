@@ -64,7 +64,7 @@ public class CallTests
         PlayerProfile.SaveServerIp("127.0.0.1");
         Assert.Equal("127.0.0.1", PlayerProfile.LoadServerIp());
         PlayerProfile.SaveUserAccount("a@b");
-        Assert.Equal("", PlayerProfile.LoadUserAccount());
+        Assert.Equal("a@b", PlayerProfile.LoadUserAccount());
 
         PlayerPrefs.SetString(SecurityTool.EncryptString("account_number"), PlayerPrefs.GetString(SecurityTool.EncryptString("KeyServerIp")));
         Assert.Equal("", PlayerProfile.LoadDebugAccountNumber());

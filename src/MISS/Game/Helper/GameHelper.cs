@@ -280,21 +280,22 @@ namespace MISS.Game.Helper
         /// </summary>
         public static void ShareMount()
         {
-            // "ShareFBWXMount" holds the day of the month of the last share. The counter
-            // "FBWXMount" restarts at 1 when that day differs and otherwise goes up by one.
+            // "ShareFBWXMount" holds the date of the last share as yyyymmdd. The counter
+            // "FBWXMount" restarts at 1 when that date differs and otherwise goes up by one.
+            int today = DateTime.Today.Year * 10000 + DateTime.Today.Month * 100 + DateTime.Today.Day;
             if (!PlayerPrefs.HasKey("ShareFBWXMount"))
             {
 
                 PlayerPrefs.SetInt("FBWXMount", 1);
-                PlayerPrefs.SetInt("ShareFBWXMount", DateTime.Today.Day);
+                PlayerPrefs.SetInt("ShareFBWXMount", today);
 
             }
             else
             {
-                if (DateTime.Now.Day != PlayerPrefs.GetInt("ShareFBWXMount"))
+                if (today != PlayerPrefs.GetInt("ShareFBWXMount"))
                 {
                     PlayerPrefs.SetInt("FBWXMount", 1);
-                    PlayerPrefs.SetInt("ShareFBWXMount", DateTime.Today.Day);
+                    PlayerPrefs.SetInt("ShareFBWXMount", today);
 
                 }
                 else
