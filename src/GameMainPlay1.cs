@@ -122,8 +122,8 @@ public class GameMainPlay1 : MonoBehaviour
 					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 					Boxattribute.transform.SetParent (this.transform);
 					Boxattribute.transform.localPosition = v1;
-					// Update places a cell only once heng or shu differ from 0, so row 0, column 0 is
-					// placed here.
+					// Update places a cell only when heng or shu differ from its cached copy, which
+					// starts at 0, so row 0, column 0 is placed here.
 					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
 					GameClass.Game_Class_GameMainTitle [i, j] = Boxattribute;
 				}
