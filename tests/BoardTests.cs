@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The board: start, pieces, input, merges, score, end of turn (J5-J10).</summary>
+/// <summary>The board: start, pieces, input, merges, score, end of turn.</summary>
 public class BoardTests
 {
     static readonly string[] Empty = { "#...#", "....#", ".....", "....#", "#...#" };

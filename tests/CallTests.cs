@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs that are calls, not screens (J16-J23, J25).</summary>
+/// <summary>The calls that no screen makes.</summary>
 public class CallTests
 {
     public CallTests() { Engine.Reset(); }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Start-up, menu, settings, skin and sounds (J1-J4, J15).</summary>
+/// <summary>Start-up, menu, settings, skin and sounds.</summary>
 public class MenuTests
 {
     static AudioSource Music { get { return GameObject.Find("BGM").GetComponent<AudioSource>(); } }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The in-play HUD, its panels, the fail screen and the board effects (J11-J14, J24).</summary>
+/// <summary>The in-play HUD, its panels, the fail screen and the board effects.</summary>
 public class PanelTests
 {
     static readonly string[] Empty = { "#...#", "....#", ".....", "....#", "#...#" };
