@@ -28,10 +28,6 @@ public class GameData
     // PHP服务器IP
     public static string phpServerIP = string.Empty;
 
-    /// <summary>
-    /// Indexes 0–2 are chosen in GetPHPServerIP and GetPHPServerUrl, which treat 3 or more as out
-    /// of range; keep that bound in step with this list's length.
-    /// </summary>
     static List<string> phpServerIPList = new List<string>
     {
        "http://192.168.196.81/",    // 测试服务器
@@ -41,10 +37,7 @@ public class GameData
 
     public const int SCREEN_DESIGN_WIDTH = 1334;
     public const int SCREEN_DESIGN_HEIGHT = 750;
-    /// <summary>
-    /// This is the design height over width: 750 / 1334 ≈ 0.5622.
-    /// </summary>
-    public const float SCREEN_RATIO_HW = 0.5622189f;
+    public const float SCREEN_RATIO_HW = (float)SCREEN_DESIGN_HEIGHT / SCREEN_DESIGN_WIDTH;
 
     // iPhone X分辨率 2436 x 1125
     public const int IPHONE_X_SCREEN_WIDTH = 2436;
@@ -198,10 +191,10 @@ public class GameData
         int serverIndex = 2;
         if (GameData.DebugEnabled)
         {
-            serverIndex = (int)PlayerProfile.LoadPHPServerIndex();
+            serverIndex = PlayerProfile.LoadPHPServerIndex();
 
-            // Stored indexes of 3 or more fall back to 0.
-            if (serverIndex >= 3)  // 验证是否超出索引
+            // Stored indexes past the list's end fall back to 0.
+            if (serverIndex >= phpServerIPList.Count)  // 验证是否超出索引
             {
                 serverIndex = 0;           // 默认服务器一号
             }
@@ -228,9 +221,9 @@ public class GameData
             int serverIndex = 2;
             if (GameData.DebugEnabled)
             {
-                serverIndex = (int)PlayerProfile.LoadPHPServerIndex();
+                serverIndex = PlayerProfile.LoadPHPServerIndex();
 
-                if (serverIndex >= 3)  // 验证是否超出索引
+                if (serverIndex >= phpServerIPList.Count)  // 验证是否超出索引
                 {
                     serverIndex = 0;           // 默认服务器一号
                 }
@@ -299,7 +292,6 @@ public class GameData
     {
         // The result scales inversely with screen height. For example, 45000 / 750 = 60 and 45000
         // / 1125 = 40.
-        float globalColef = 45000f / Screen.height;
-        return globalColef;
+        return 45000f / Screen.height;
     }
 }
