@@ -292,7 +292,7 @@ public class PeasTitle : MonoBehaviour
             TouWeiAnimation.GetComponentInChildren<SpriteRenderer>().sortingOrder = 1;
             SelfSZSprite.sortingOrder = -1;
             HidePicyure.sortingOrder = -2;
-            AimedAtEnemy(TouWeiAnimation.transform, MoveGameObject.transform.position);
+            AimedAtTarget(TouWeiAnimation.transform, MoveGameObject.transform.position);
             // Finishes 0.02 s before the step time so the next cell starts before this tween would
             // overlap it.
             transform.DOLocalMove(MoveGameObject.transform.localPosition, MoveTimePea - 0.02f, false).OnComplete(DestorySelf).SetEase(Ease.InOutQuint);
@@ -336,7 +336,7 @@ public class PeasTitle : MonoBehaviour
                 Title.TouWeiAnimation.GetComponentInChildren<Animator>().Play("MoveWait");
                 Title.TouWeiAnimation.GetComponentInChildren<SpriteRenderer>().color = FindObjectOfType<GameMainPlay1>().BothColor[Peas_Title_BoxType];
                 Title.TouWeiAnimation.GetComponentInChildren<Animator>().transform.localPosition = Vector3.zero;
-                AimedAtEnemy(Title.TouWeiAnimation.transform, Title.MoveGameObject.transform.position);
+                AimedAtTarget(Title.TouWeiAnimation.transform, Title.MoveGameObject.transform.position);
                 // Raises this cell's arrow, not the link's, above the others on each pass.
                 TouWeiAnimation.GetComponentInChildren<SpriteRenderer>().sortingOrder = 100;
 
@@ -400,11 +400,9 @@ public class PeasTitle : MonoBehaviour
     /// </summary>
     /// <param name="SelfPostion"></param>
     /// <param name="TagertPostion"></param>
-    void AimedAtEnemy(Transform SelfPostion, Vector3 TagertPostion)
+    void AimedAtTarget(Transform SelfPostion, Vector3 TagertPostion)
     {
-        Vector3 vec3_1 = SelfPostion.position;
-        Vector3 vec3_2 = TagertPostion;
-        Vector3 t = (vec3_2 - vec3_1).normalized;
+        Vector3 t = (TagertPostion - SelfPostion.position).normalized;
         float angle = GetAngle(Vector3.up, t);
         // GetAngle measures from up, while the arrow art points along +x, hence the -90.
         SelfPostion.localRotation = Quaternion.Euler(new Vector3(0, 0, angle - 90));
@@ -424,7 +422,7 @@ public class PeasTitle : MonoBehaviour
         float f3 = Mathf.Sqrt(v2.x * v2.x + v2.y * v2.y);
         // The cosine is divided only by f2 because v1 is always Vector3.up, which has length 1.
         // Only x and y count, so the angle is in the 2D plane.
-        float angle = Mathf.Acos(f / f2 * f3) * 57.29578f;//一个肯定是单位向量  
+        float angle = Mathf.Acos(f / f2 * f3) * Mathf.Rad2Deg;//一个肯定是单位向量  
         // Mirrors angles toward +x, then wraps negatives into 0..360.
         if (v2.x > v1.x)
             angle *= -1;
