@@ -74,9 +74,9 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                 WillMoveGame = Instantiate(Resources.Load("1")) as GameObject;
                 WillMoveGame.transform.SetParent(GameObject.Find("BuiltBoxGameObject").transform);
                 WillMoveGame.transform.localPosition = Vector3.zero;
-                PeasTitle[] Test1 = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
-                Test1[0].Peas_Title_BoxType = 0;
-                Test1[0].UpdateSelfSprite(0);
+                PeasTitle[] Tiles = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
+                Tiles[0].Peas_Title_BoxType = 0;
+                Tiles[0].UpdateSelfSprite(0);
                 BoxMOunt = 1;
             }
             else if (GameClass.Game_Class_HelpIndex == 1)
@@ -87,11 +87,11 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                 WillMoveGame = Instantiate(Resources.Load("2")) as GameObject;
                 WillMoveGame.transform.SetParent(GameObject.Find("BuiltBoxGameObject").transform);
                 WillMoveGame.transform.localPosition = Vector3.zero;
-                PeasTitle[] Test1 = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
-                Test1[0].Peas_Title_BoxType = 0;
-                Test1[0].UpdateSelfSprite(0);
-                Test1[1].Peas_Title_BoxType = 1;
-                Test1[1].UpdateSelfSprite(0);
+                PeasTitle[] Tiles = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
+                Tiles[0].Peas_Title_BoxType = 0;
+                Tiles[0].UpdateSelfSprite(0);
+                Tiles[1].Peas_Title_BoxType = 1;
+                Tiles[1].UpdateSelfSprite(0);
                 BoxMOunt = 2;
             }
             else if (GameClass.Game_Class_HelpIndex == 2)
@@ -99,11 +99,11 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                 WillMoveGame = Instantiate(Resources.Load("2")) as GameObject;
                 WillMoveGame.transform.SetParent(GameObject.Find("BuiltBoxGameObject").transform);
                 WillMoveGame.transform.localPosition = Vector3.zero;
-                PeasTitle[] Test1 = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
-                Test1[0].Peas_Title_BoxType = 0;
-                Test1[0].UpdateSelfSprite(0);
-                Test1[1].Peas_Title_BoxType = 1;
-                Test1[1].UpdateSelfSprite(0);
+                PeasTitle[] Tiles = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
+                Tiles[0].Peas_Title_BoxType = 0;
+                Tiles[0].UpdateSelfSprite(0);
+                Tiles[1].Peas_Title_BoxType = 1;
+                Tiles[1].UpdateSelfSprite(0);
                 BoxMOunt = 2;
             }
             GameClass.Game_Class_HelpIndex++;
@@ -129,32 +129,32 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
             WillMoveGame = Instantiate(Resources.Load(BoxMOunt.ToString())) as GameObject;
             WillMoveGame.transform.SetParent(GameObject.Find("BuiltBoxGameObject").transform);
             WillMoveGame.transform.localPosition = Vector3.zero;
-            int[] CeShiBox = new int[2];
-            int Indexssss = 0;
-            foreach (PeasTitle cehua in WillMoveGame.transform.GetComponentsInChildren<PeasTitle>())
+            int[] TileTypes = new int[2];
+            int TileIndex = 0;
+            foreach (PeasTitle Tile in WillMoveGame.transform.GetComponentsInChildren<PeasTitle>())
             {
-                if (Indexssss == 0)
+                if (TileIndex == 0)
                 {
 
-                    CeShiBox[0] = GameClass.Game_Class_PointShunXinGueiZi();
-                    cehua.Peas_Title_BoxType = CeShiBox[0];
-                    cehua.UpdateSelfSprite(0);
+                    TileTypes[0] = GameClass.Game_Class_PointShunXinGueiZi();
+                    Tile.Peas_Title_BoxType = TileTypes[0];
+                    Tile.UpdateSelfSprite(0);
 
-                    Indexssss++;
+                    TileIndex++;
                 }
-                else if (Indexssss == 1)
+                else if (TileIndex == 1)
                 {
 
-                    CeShiBox[1] = GameClass.Game_Class_PointShunXinGueiZi();
+                    TileTypes[1] = GameClass.Game_Class_PointShunXinGueiZi();
                     // The second tile is re-rolled until its type differs from the first. This
                     // needs a generator that can return at least two distinct types, or the loop
                     // never ends.
-                    while (CeShiBox[1] == CeShiBox[0])
+                    while (TileTypes[1] == TileTypes[0])
                     {
-                        CeShiBox[1] = GameClass.Game_Class_PointShunXinGueiZi();
+                        TileTypes[1] = GameClass.Game_Class_PointShunXinGueiZi();
                     }
-                    cehua.Peas_Title_BoxType = CeShiBox[1];
-                    cehua.UpdateSelfSprite(0);
+                    Tile.Peas_Title_BoxType = TileTypes[1];
+                    Tile.UpdateSelfSprite(0);
                 }
             }
         }
@@ -167,14 +167,14 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
     /// </summary>
     void SaveSelfMoveKuai()
     {
-        int Test1 = 0;
+        int TileIndex = 0;
         // The tile count is written first, then one type per tile under DatePeasMove0,
         // DatePeasMove1, in child order. ReadSelfMoveKuai reads them back in that same order.
         PlayerPrefs.SetInt("DatePeasMoveTotal", WillMoveGame.transform.GetComponentsInChildren<PeasTitle>().Length);
-        foreach (PeasTitle AAAA in WillMoveGame.transform.GetComponentsInChildren<PeasTitle>())
+        foreach (PeasTitle Tile in WillMoveGame.transform.GetComponentsInChildren<PeasTitle>())
         {
-            PlayerPrefs.SetInt("DatePeasMove" + Test1.ToString(), AAAA.Peas_Title_BoxType);
-            Test1++;
+            PlayerPrefs.SetInt("DatePeasMove" + TileIndex.ToString(), Tile.Peas_Title_BoxType);
+            TileIndex++;
         }
     }
     /// <summary>
@@ -182,11 +182,11 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
     /// </summary>
     public void ReadSelfMoveKuai()
     {
-        // Precondition: SaveSelfMoveKuai has run. The count picks the prefab name, and CeShiBox
+        // Precondition: SaveSelfMoveKuai has run. The count picks the prefab name, and TileTypes
         // holds at most two tiles.
-        int Test1 = PlayerPrefs.GetInt("DatePeasMoveTotal");
-        BoxMOunt = Test1;
-        if (Test1 == 1)
+        int TileCount = PlayerPrefs.GetInt("DatePeasMoveTotal");
+        BoxMOunt = TileCount;
+        if (TileCount == 1)
         {
             RotationGa.SetActive(false);
         }
@@ -194,18 +194,18 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
         {
             RotationGa.SetActive(true);
         }
-        WillMoveGame = Instantiate(Resources.Load(Test1.ToString())) as GameObject;
+        WillMoveGame = Instantiate(Resources.Load(TileCount.ToString())) as GameObject;
         WillMoveGame.transform.SetParent(GameObject.Find("BuiltBoxGameObject").transform);
         WillMoveGame.transform.localPosition = Vector3.zero;
-        int[] CeShiBox = new int[2];
-        int Indexssss = 0;
+        int[] TileTypes = new int[2];
+        int TileIndex = 0;
 
-        foreach (PeasTitle cehua in WillMoveGame.transform.GetComponentsInChildren<PeasTitle>())
+        foreach (PeasTitle Tile in WillMoveGame.transform.GetComponentsInChildren<PeasTitle>())
         {
-            CeShiBox[Indexssss] = PlayerPrefs.GetInt("DatePeasMove" + Indexssss.ToString());
-            cehua.Peas_Title_BoxType = CeShiBox[Indexssss];
-            cehua.UpdateSelfSprite(0);
-            Indexssss++;
+            TileTypes[TileIndex] = PlayerPrefs.GetInt("DatePeasMove" + TileIndex.ToString());
+            Tile.Peas_Title_BoxType = TileTypes[TileIndex];
+            Tile.UpdateSelfSprite(0);
+            TileIndex++;
         }
         GameClass.Game_Class_KBaiMount = 0;
     }
@@ -267,11 +267,10 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                             WillMoveGame.transform.rotation = WillRotation;
                             WillMoveGame.transform.DORotate(WillMoveGame.transform.rotation.eulerAngles + new Vector3(0, 0, 60), 0.15f);
                             WillRotation = Quaternion.Euler(WillMoveGame.transform.rotation.eulerAngles + (new Vector3(0, 0, 60)));
-                            PeasTitle[] Bo = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
-                            BOTH = Bo;
-                            for (int G = 0; G < Bo.Length; G++)
+                            BOTH = WillMoveGame.transform.GetComponentsInChildren<PeasTitle>();
+                            for (int G = 0; G < BOTH.Length; G++)
                             {
-                                Bo[G].WaitTimeToRotation();
+                                BOTH[G].WaitTimeToRotation();
                             }
                         }
 
@@ -285,7 +284,7 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                 if (WillMoveGame != null)
                 {
                     BOTH = WillMoveGame.GetComponentsInChildren<PeasTitle>();
-                    RaycastHit2D[] FourRayCast = new RaycastHit2D[BOTH.Length];
+                    RaycastHit2D[] TileRayCast = new RaycastHit2D[BOTH.Length];
 
                     //1.判断是否可放入方块
 
@@ -294,13 +293,13 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                         // One ray per tile against the "LiuBian" layer. RestMount counts down from
                         // the tile count, and it reaches 0 only when every tile is over a cell of
                         // type -1 that is not Suo.
-                        FourRayCast[i] = Physics2D.Raycast(BOTH[i].transform.position, Vector3.forward, 100, 1 << LayerMask.NameToLayer("LiuBian"));
+                        TileRayCast[i] = Physics2D.Raycast(BOTH[i].transform.position, Vector3.forward, 100, 1 << LayerMask.NameToLayer("LiuBian"));
                     }
                     for (int i = 0; i < BOTH.Length; i++)
                     {
-                        if (FourRayCast[i].transform != null)
+                        if (TileRayCast[i].transform != null)
                         {
-                            if (FourRayCast[i].transform.GetComponent<PeasTitle>().Peas_Title_BoxType == -1 && FourRayCast[i].transform.GetComponent<PeasTitle>().Suo == false)
+                            if (TileRayCast[i].transform.GetComponent<PeasTitle>().Peas_Title_BoxType == -1 && TileRayCast[i].transform.GetComponent<PeasTitle>().Suo == false)
                             {
                                 RestMount--;
                             }
@@ -339,19 +338,19 @@ public class MousnPostionChoicePeople : MonoBehaviour, IPointerUpHandler, IPoint
                             // Each tile takes over its cell's position, parent, grid coordinates
                             // and layer, and the empty cell is destroyed. Later rays then hit the
                             // placed tile, whose type is not -1, so the cell reads as filled.
-                            BOTH[i].transform.position = FourRayCast[i].transform.position;
-                            BOTH[i].transform.SetParent(FourRayCast[i].transform.parent);
-                            BOTH[i].heng = FourRayCast[i].transform.GetComponent<PeasTitle>().heng;
-                            BOTH[i].shu = FourRayCast[i].transform.GetComponent<PeasTitle>().shu;
+                            BOTH[i].transform.position = TileRayCast[i].transform.position;
+                            BOTH[i].transform.SetParent(TileRayCast[i].transform.parent);
+                            BOTH[i].heng = TileRayCast[i].transform.GetComponent<PeasTitle>().heng;
+                            BOTH[i].shu = TileRayCast[i].transform.GetComponent<PeasTitle>().shu;
                             BOTH[i].gameObject.layer = LayerMask.NameToLayer("LiuBian");
                             // The board array is indexed [shu, heng], row-like first.
                             GameClass.Game_Class_GameMainTitle[BOTH[i].shu, BOTH[i].heng] = BOTH[i].transform.gameObject;
                             FindObjectOfType<GameMainPlay1>().TwoPeas[i] = BOTH[i].transform.gameObject;
-                            Destroy(FourRayCast[i].transform.gameObject);
+                            Destroy(TileRayCast[i].transform.gameObject);
                         }
                         Destroy(WillMoveGame);
                         // The next block starts at 0°, matching a freshly spawned prefab.
-                        WillRotation = Quaternion.Euler(new Vector3(0, 0, 0));
+                        WillRotation = Quaternion.Euler(Vector3.zero);
                         FindObjectOfType<GameMainPlay1>().WillMouseButtonDown();
 
                     }
