@@ -28,7 +28,7 @@ public class GameMainPlay1 : MonoBehaviour
 	public GameObject[] TwoPeas = new GameObject[2];
 	bool Yeszise;
 	GameObject Boxattribute;
-	int[] aInt = new int[2];
+	int[] TwoPeasOrder = new int[2];
 	public MousnPostionChoicePeople MousePostion;
 
 	void Awake ()
@@ -37,9 +37,9 @@ public class GameMainPlay1 : MonoBehaviour
 
 	void Start ()
 	{
-		GameObject  boxAtt1 = Instantiate (Resources.Load ("KuoSan"), new Vector3 (100, 100), Quaternion.identity) as GameObject;
-		boxAtt1.GetComponent<Animator> ().Play ("KuoSan");
-		Destroy (boxAtt1, 1.01f);
+		GameObject  KuoSanEffect = Instantiate (Resources.Load ("KuoSan"), new Vector3 (100, 100), Quaternion.identity) as GameObject;
+		KuoSanEffect.GetComponent<Animator> ().Play ("KuoSan");
+		Destroy (KuoSanEffect, 1.01f);
 
 		instance = this;
 		// The help mode runs once per install. Its key is written as soon as it is first seen, and
@@ -100,8 +100,6 @@ public class GameMainPlay1 : MonoBehaviour
 		for (int i = 0; i < 5; i++) {
 			for (int j = 0; j < 5; j++) {
 				{  
-					Vector3 v1;
-					v1 = new Vector3 ();
 					// Any non-zero layout value makes a locked, invisible cell. Locked cells keep
 					// type -1 and are skipped by saving, filling and the game-over count.
 					if (GameLevel.GameMainTitleLevelBoth [i, j] != 0) {
@@ -121,7 +119,7 @@ public class GameMainPlay1 : MonoBehaviour
 					Boxattribute. GetComponent<PeasTitle> ().Peas_Title_BoxType = -1;
 					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 					Boxattribute.transform.SetParent (this.transform);
-					Boxattribute.transform.localPosition = v1;
+					Boxattribute.transform.localPosition = Vector3.zero;
 					// Update places a cell only when heng or shu differ from its cached copy, which
 					// starts at 0, so row 0, column 0 is placed here.
 					Boxattribute.GetComponent<PeasTitle> ().UpdateSelfPostionDong ();
@@ -516,13 +514,13 @@ public class GameMainPlay1 : MonoBehaviour
 		} else {
 			//判断第一颗和第二颗玉茭那个先进行消除判断
 			if (TwoPeas [0].GetComponent<PeasTitle> ().Peas_Title_BoxType < TwoPeas [1].GetComponent<PeasTitle> ().Peas_Title_BoxType) {
-				aInt [0] = 0;
-				aInt [1] = 1;
-				StartCoroutine ("StartXieTongTwo", aInt);
+				TwoPeasOrder [0] = 0;
+				TwoPeasOrder [1] = 1;
+				StartCoroutine ("StartXieTongTwo", TwoPeasOrder);
 			} else {
-				aInt [0] = 1;
-				aInt [1] = 0;
-				StartCoroutine ("StartXieTongTwo", aInt);
+				TwoPeasOrder [0] = 1;
+				TwoPeasOrder [1] = 0;
+				StartCoroutine ("StartXieTongTwo", TwoPeasOrder);
 			}  
 		}
 	}
@@ -535,7 +533,7 @@ public class GameMainPlay1 : MonoBehaviour
 	private IEnumerator StartXieTong ()
 	{
 		int LinkJiMount = 0;
-		bool Evenl = false;
+		bool TurnEnded = false;
 		TwoPeas [0].GetComponent<PeasTitle> ().StartPoint = true;
 		TwoPeas [0].GetComponent<PeasTitle> ().Search = true;
 
@@ -563,17 +561,17 @@ public class GameMainPlay1 : MonoBehaviour
 				yield return new WaitForSeconds (GameClass.Game_Class_LinkTimeMount * GameClass.Game_Class_PeasMoveTime + 0.05f);
 				TwoPeas [0].transform.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 				//播放消除狂三特效
-				GameObject boxAtt1 = Instantiate (Resources.Load ("KuoSan"), TwoPeas [0].transform.position, Quaternion.identity) as GameObject;
-				boxAtt1.GetComponent<Animator> ().Play ("KuoSan");
-				Destroy (boxAtt1, 1.2f);
+				GameObject KuoSanEffect = Instantiate (Resources.Load ("KuoSan"), TwoPeas [0].transform.position, Quaternion.identity) as GameObject;
+				KuoSanEffect.GetComponent<Animator> ().Play ("KuoSan");
+				Destroy (KuoSanEffect, 1.2f);
 				//消除玉米周围的
 				QingChuSevenSurround (TwoPeas [0].transform);
 				//把所有位置为搜索的改成0状态
 				InitBothShuXing ();
-				// InitDate runs on this path and again after the loop only when Evenl is false, so
-				// it runs exactly once per turn.
+				// InitDate runs on this path and again after the loop only when TurnEnded is false,
+				// so it runs exactly once per turn.
 				InitDate ();
-				Evenl = true;
+				TurnEnded = true;
 				break;
 			}
 			TomoveTodelete (TwoPeas [0].transform);
@@ -591,7 +589,7 @@ public class GameMainPlay1 : MonoBehaviour
 			GameClass.Game_Class_findMount = 0;
 			RemoveBoxBegain (TwoPeas [0].transform, TwoPeas [0]);
 		}
-		if (!Evenl) {
+		if (!TurnEnded) {
 			InitDate ();
 		}
 	}
@@ -602,18 +600,16 @@ public class GameMainPlay1 : MonoBehaviour
 	/// </summary>
 	void HeChengDiferentPeas (GameObject WillHe)
 	{
-		GameObject boxAtt = Instantiate (Resources.Load ("HeCheng2"), WillHe.transform.position, Quaternion.identity) as GameObject;
-		var WillHeBoxAtt = boxAtt.transform.GetComponent<SpriteRenderer> ();
+		GameObject HeChengEffect = Instantiate (Resources.Load ("HeCheng2"), WillHe.transform.position, Quaternion.identity) as GameObject;
+		var HeChengRenderer = HeChengEffect.transform.GetComponent<SpriteRenderer> ();
 		Sequence MyHcSeq = DOTween.Sequence ();
-		var Colortw = WillHeBoxAtt.DOColor (BothColor [WillHe.GetComponent<PeasTitle> ().Peas_Title_BoxType - 1], 0.12f);
-		MyHcSeq.Append (Colortw);
+		MyHcSeq.Append (HeChengRenderer.DOColor (BothColor [WillHe.GetComponent<PeasTitle> ().Peas_Title_BoxType - 1], 0.12f));
 		MyHcSeq.AppendInterval (0.1f);
-		var Colthr = WillHeBoxAtt.DOColor (BothColor [WillHe.GetComponent<PeasTitle> ().Peas_Title_BoxType], 0.12f);
-		MyHcSeq.Append (Colthr);
+		MyHcSeq.Append (HeChengRenderer.DOColor (BothColor [WillHe.GetComponent<PeasTitle> ().Peas_Title_BoxType], 0.12f));
 		SoundManager.PlaySnd (WillHe.GetComponent<PeasTitle> ().Peas_Title_BoxType);
 		WillHe.GetComponent<Animator> ().Play ("HeCheng");
 		WillHe.GetComponent<PeasTitle> ().SelfSZSprite.GetComponent<SpriteRenderer> ().enabled = true;
-		Destroy (boxAtt, 0.5f);
+		Destroy (HeChengEffect, 0.5f);
 	}
 
 	/// <summary>
@@ -623,7 +619,7 @@ public class GameMainPlay1 : MonoBehaviour
 	/// </summary>
 	private IEnumerator StartXieTongTwo (int[] One)
 	{
-		bool Evenl = false;
+		bool TurnEnded = false;
 		int LinkJiMount = 0;
 		TwoPeas [One [0]].GetComponent<PeasTitle> ().StartPoint = true;
 		TwoPeas [One [0]].GetComponent<PeasTitle> ().Search = true;
@@ -664,14 +660,14 @@ public class GameMainPlay1 : MonoBehaviour
 				yield return new WaitForSeconds (GameClass.Game_Class_LinkTimeMount * GameClass.Game_Class_PeasMoveTime + 0.05f);
 				TwoPeas [One [0]].transform.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 				//播放消除狂三特效
-				GameObject boxAtt1 = Instantiate (Resources.Load ("KuoSan"), TwoPeas [One [0]].transform.position, Quaternion.identity) as GameObject;
-				boxAtt1.GetComponent<Animator> ().Play ("KuoSan");
-				Destroy (boxAtt1, 1.2f);
+				GameObject KuoSanEffect = Instantiate (Resources.Load ("KuoSan"), TwoPeas [One [0]].transform.position, Quaternion.identity) as GameObject;
+				KuoSanEffect.GetComponent<Animator> ().Play ("KuoSan");
+				Destroy (KuoSanEffect, 1.2f);
 				//消除玉米周围的
 				QingChuSevenSurround (TwoPeas [One [0]].transform);
 				//把所有位置为搜索的改成0状态
 				InitDate ();
-				Evenl = true;
+				TurnEnded = true;
 				break;
 			}
 			TomoveTodelete (TwoPeas [One [0]].transform);
@@ -689,7 +685,7 @@ public class GameMainPlay1 : MonoBehaviour
 			GameClass.Game_Class_findMount = 0;
 			RemoveBoxBegain (TwoPeas [One [0]].transform, TwoPeas [One [0]]);
 		}
-		if (!Evenl) {
+		if (!TurnEnded) {
 			TwoPeas [One [0]].GetComponent<PeasTitle> ().StartPoint = false;
 			// The second piece only needs its own pass if it was not already taken over by the
 			// first chain.
@@ -717,14 +713,14 @@ public class GameMainPlay1 : MonoBehaviour
 						TwoPeas [One [1]].transform.GetComponent<PeasTitle> ().UpdateSelfSprite (0);
 						TwoPeas [One [1]].GetComponent<PeasTitle> ().PlaySelfShengJiAnimator ();
 						//播放消除狂三特效
-						GameObject boxAtt1 = Instantiate (Resources.Load ("KuoSan"), TwoPeas [One [1]].transform.position, Quaternion.identity) as GameObject;
-						boxAtt1.GetComponent<Animator> ().Play ("KuoSan");
-						Destroy (boxAtt1, 1.2f);
+						GameObject KuoSanEffect = Instantiate (Resources.Load ("KuoSan"), TwoPeas [One [1]].transform.position, Quaternion.identity) as GameObject;
+						KuoSanEffect.GetComponent<Animator> ().Play ("KuoSan");
+						Destroy (KuoSanEffect, 1.2f);
 						//消除玉米周围的
 						QingChuSevenSurround (TwoPeas [One [1]].transform);
 						//把所有位置为搜索的改成0状态
 						InitDate ();
-						Evenl = true;
+						TurnEnded = true;
 						break;
 					}
 					TomoveTodelete (TwoPeas [One [1]].transform);
@@ -742,11 +738,11 @@ public class GameMainPlay1 : MonoBehaviour
 					GameClass.Game_Class_findMount = 0;
 					RemoveBoxBegain (TwoPeas [One [1]].transform, TwoPeas [One [1]]);
 				}
-				if (!Evenl) {
+				if (!TurnEnded) {
 					TwoPeas [One [1]].GetComponent<PeasTitle> ().StartPoint = false;
 				}
 			}
-			if (!Evenl) {
+			if (!TurnEnded) {
 				InitDate ();
 			}
 		}
